@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class thinkCandy : MonoBehaviour {
+
+	public Sprite[] candyInThought;
+	public static int randomNum;
+	public GameObject thoughtCandy;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void OnEnable()
+	{
+		// The int overload excludes the max, giving 0..20, so candyInThought needs 21 sprites.
+		int tempNum = Random.Range (0, 21);
+		randomNum = tempNum;
+		thoughtCandy.GetComponent<SpriteRenderer> ().sprite = candyInThought [randomNum];
+	}
+}
