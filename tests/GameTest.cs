@@ -26,10 +26,16 @@ public abstract class GameTest : IDisposable
 		EscapeScript.isRatus = false;
 		enableMomSelectionDialoge.isDialogeActive = false;
 		Console.SetOut(printed);
+		MainCamera();
+	}
+
+	protected static GameObject MainCamera()
+	{
 		GameObject cam = Thing("Main Camera", 0, 0);
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0, 0, -10);
 		cam.AddComponent<Camera>();
+		return cam;
 	}
 
 	public void Dispose() { Console.SetOut(stdout); }
@@ -83,6 +89,21 @@ public abstract class GameTest : IDisposable
 		GameObject particles = Thing("Particles", 50, 70);
 		ParticleSystem click = particles.AddComponent<ParticleSystem>();
 		return Add<ShowParticles>(Thing("Effects", 50, 80), s => { s.clickParticles = click; s.celebration = cheer; });
+	}
+
+	/// <summary>The "AdMob" object, with an interstitial ad unit id or none.</summary>
+	protected static GameObject AdMob(string interstitialId = "test-interstitial")
+	{
+		GameObject go = Thing("AdMob", 50, 90);
+		Add<GoogleMobileAdsDemoScript>(go, a => { a._adUnitIdBaner = "test-banner"; a._adUnitIdInterstitial = interstitialId; });
+		return go;
+	}
+
+	protected static int Count(string text, string part)
+	{
+		int count = 0;
+		for (int at = text.IndexOf(part); at >= 0; at = text.IndexOf(part, at + 1)) count++;
+		return count;
 	}
 
 	protected static void Frames(int count = 1)
