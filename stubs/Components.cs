@@ -170,11 +170,12 @@ namespace UnityEngine
 		public Vector2 offset;
 		internal virtual Vector2 LocalSize { get { return Vector2.zero; } }
 
-		// The world box on the 2D plane.
+		// The world box on the 2D plane; empty while the collider is off or its object inactive.
 		public Bounds bounds
 		{
 			get
 			{
+				if (!Live) return new Bounds(Vector3.zero, Vector3.zero);
 				Vector3 scale = transform.lossyScale, p = transform.position;
 				Vector2 size = LocalSize;
 				return new Bounds(new Vector3(p.x + offset.x * scale.x, p.y + offset.y * scale.y, 0),

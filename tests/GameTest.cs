@@ -80,9 +80,10 @@ public abstract class GameTest : IDisposable
 		return script;
 	}
 
-	/// <summary>The scene's effects: the click sound, the particles and the cheer.</summary>
+	/// <summary>The scene's effects (the click sound, the particles and the cheer) and a fresh checklist.</summary>
 	protected static ShowParticles Effects()
 	{
+		checkDoneStatus.reset(5);
 		Thing("SoundPoll", 50, 50);
 		GameObject cheer = Thing("Cheer", 50, 60);
 		Add<trigerAnim>(cheer, t => t.position = new System.Collections.Generic.List<Vector3> { new Vector3(1, 1, 0), new Vector3(-1, 1, 0) });
@@ -105,6 +106,21 @@ public abstract class GameTest : IDisposable
 		for (int at = text.IndexOf(part); at >= 0; at = text.IndexOf(part, at + 1)) count++;
 		return count;
 	}
+
+	protected static GameObject[] Things(string name, int count, GameObject parent = null, bool active = true)
+	{
+		var things = new GameObject[count];
+		for (int i = 0; i < count; i++) things[i] = Thing(name + i, 60 + i, 0, parent, active);
+		return things;
+	}
+
+	protected static void At(float x, float y, GameObject go)
+	{
+		Vector3 position = go.transform.position;
+		Assert.True(new Vector3(x, y, position.z) == position, go.name + " is at " + position);
+	}
+
+	protected static float Alpha(GameObject go) { return go.GetComponent<SpriteRenderer>().color.a; }
 
 	protected static void Frames(int count = 1)
 	{
