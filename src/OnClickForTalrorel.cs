@@ -38,13 +38,13 @@ public class OnClickForTalrorel : MonoBehaviour {
 		Debug.Log (test);	
 		ShowParticles.ClickCall(iniPos);
 		// test and damiSprite are static, so they are shared by every instance. Loading the same
-		// sprite as last shown hides both objects and clears the state.
+		// sprite as last shown hides both objects and clears the state, so the item that is on
+		// comes off.
 		if(test){			
 			AnimObject.GetComponent<SpriteRenderer>().sprite=Resources.Load<Sprite>(path1 +" ("+gameObject.name+")");//CHANGE ANIMATION
 			if(AnimObject.GetComponent<SpriteRenderer>().sprite!=damiSprite){
 				AnimObject.SetActive(true);
 				damiSprite=AnimObject.GetComponent<SpriteRenderer>().sprite;
-				test=false;				
 			}else{
 				AnimObject.SetActive(false);
 				otherObject.SetActive(false);
