@@ -143,8 +143,8 @@ public class AppearDisappearSpirite : MonoBehaviour {
 	void EatIt (Vector2 touchPos) {
 		switch (action) {
 		case ACTION.APPEAR:
-			// APPEAR converts the screen position into coordinates relative to the sprite's
-			// corner, and DISAPPEAR uses the raw screen position.
+			// Both actions convert the screen position into coordinates relative to the sprite's
+			// corner.
 			Vector2 newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < dummyTexture.width; x++) {
 				for (int y = 0; y < dummyTexture.height; y++) {
@@ -178,7 +178,7 @@ public class AppearDisappearSpirite : MonoBehaviour {
 			break;
 			
 		case ACTION.DISAPPEAR :
-			newTouchPos = new Vector2 (touchPos.x, touchPos.y);
+			newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < dummyTexture.width; x++) {
 				for (int y = 0; y < dummyTexture.height; y++) {
 					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - dummyTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - dummyTexture.height / 2 + y);
