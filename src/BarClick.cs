@@ -6,7 +6,6 @@ public class BarClick : MonoBehaviour {
 	public bool kutakaam,mini;
 	public int levlNo;
 	void Start () {
-		PlayerPrefs.DeleteAll();
 	}
 
 	void Update () {
