@@ -181,6 +181,24 @@ public class DressingTests : GameTest
 		Assert.True(place.GetComponent<SpriteRenderer>().enabled && sparkle.activeSelf);
 		events.SendMessage("dressEnd");
 		Assert.True(scroll.activeSelf);
+		scroll.SetActive(false);
+		events.SendMessage("key");
+		Assert.True(scroll.activeSelf);
+		Assert.False(events.GetComponent<SpriteRenderer>().enabled);
+		events.SendMessage("chest");
+		Assert.Equal(2, scroll.GetComponent<SpriteRenderer>().sortingLayerID);
+
+		Sprite[] hands = { Picture("h0"), Picture("h1"), Picture("h2") };
+		GameObject hint = Thing("Hint", 50, 100), key = Thing("Key", 50, 110, active: false), chest = Thing("Chest", 50, 120);
+		GameObject keyEvents = Thing("KeyEvents", 50, 130);
+		Add<AnimCallForTalrorel>(keyEvents, a => { a.hand1 = hint; a.sp = hands; a.imp = new[] { key }; a.opn = new[] { chest }; });
+		Assert.Contains(System.Array.IndexOf(hands, hint.GetComponent<SpriteRenderer>().sprite), new[] { 0, 1 });
+		keyEvents.SendMessage("KeyGameStart");
+		Assert.True(key.activeSelf);
+		Assert.False(keyEvents.activeSelf);
+		keyEvents.SendMessage("impression");
+		Assert.False(key.activeSelf);
+		Assert.True(chest.GetComponent<Animator>().GetBool("open"));
 
 		GameObject mainBar = Thing("MainBar", 50, 60), p1 = Thing("P1", 50, 70, active: false), p2 = Thing("P2", 50, 80, active: false), dressTick = Thing("DressTick", 50, 90, active: false);
 		GameObject panel = Thing("DressBar", 0, 0);

@@ -57,7 +57,7 @@ public class ChecklistTests : GameTest
 	}
 
 	[Fact]
-	public void TheLevelEndFallsBackToAdMobAndAutoSwitchToo()
+	public void TheLevelEndShowsTheCachedAdOrFallsBackToAdMobAndAutoSwitchToo()
 	{
 		Effects();
 		AdMob();
@@ -65,12 +65,33 @@ public class ChecklistTests : GameTest
 		Assert.Contains("AdMob: showing InterstitialAd", Log);
 		Assert.Contains("Chartboost: cached GameLoopEnd", Log);
 		Frames();
+		checkDoneStatus.reset(5);
+		for (int task = 0; task < 5; task++) checkDoneStatus.Done(task);
+		Assert.Contains("Chartboost: showing GameLoopEnd", Log);
+		Assert.Equal(1, Count(Log, "AdMob: showing InterstitialAd"));
+		Frames();
 
 		GameObject[] ticks = Things("Tick", 5);
 		Add<autoSwitch>(Thing("Auto", 50, 0), a => { a.allTicks = ticks; a.level = 6; a.showAd = true; });
-		ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.GameLoopEnd);
 		Seconds(3.2f);
 		Assert.Equal(2, Count(Log, "AdMob: showing InterstitialAd"));
+	}
+
+	[Fact]
+	public void TheCheerGoesThroughItsPositionsOnePerEndEventAndStartsOverNextTime()
+	{
+		ShowParticles fx = Effects();
+		Frames();
+		GameObject cheer = fx.celebration;
+		ShowParticles.Celebration();
+		At(1, 1, cheer);
+		cheer.SendMessage("end");
+		At(-1, 1, cheer);
+		cheer.SendMessage("end");
+		At(-1, 1, cheer);
+		cheer.transform.position = Vector3.zero;
+		ShowParticles.Celebration();
+		At(1, 1, cheer);
 	}
 
 	[Fact]
