@@ -168,7 +168,7 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public Vector2 offset;
-		internal virtual Vector2 LocalSize { get { return Vector2.zero; } }
+		internal virtual Vector2 LocalSize { get { return new Vector2(0, 0); } }
 
 		// The world box on the 2D plane; empty while the collider is off or its object inactive.
 		public Bounds bounds

@@ -76,7 +76,7 @@ namespace UnityEngine
 		{
 			get { return !destroyed && activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { get { return activeInHierarchy; } }
 
 		public void SetActive(bool value)
 		{
@@ -143,7 +143,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
@@ -185,11 +184,7 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		public Quaternion rotation = Quaternion.identity;
 
-		public Transform parent
-		{
-			get { return parentTransform; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return parentTransform; } }
 
 		public void SetParent(Transform newParent)
 		{

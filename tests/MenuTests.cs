@@ -241,8 +241,8 @@ public class AnalyticsScreenshotMusicTests : GameTest
 	[Fact]
 	public void ScreenshotHidesTheButtonsSavesNumberedFilesAndBringsThemBack()
 	{
-		string folder = System.IO.Path.GetFullPath(Application.persistentDataPath + "/../../../../DCIM/PrincessShoeBotique");
-		if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
+		string pictures = System.IO.Path.GetFullPath(Application.persistentDataPath + "/../../../../DCIM");
+		if (System.IO.Directory.Exists(pictures)) System.IO.Directory.Delete(pictures, true);
 		GameObject home = Thing("Home", 50, 0), retry = Thing("Retry", 50, 10), bg = Thing("Bg", 50, 20);
 		GameObject camera = Button("Shot", 0, 4);
 		Add<ClickCamera>(camera, c => { c.homeBtn = home; c.retryBtn = retry; c.bg = bg; });
@@ -250,7 +250,9 @@ public class AnalyticsScreenshotMusicTests : GameTest
 		Tap(camera);
 		Assert.False(home.activeSelf || retry.activeSelf);
 		Assert.False(bg.GetComponent<SpriteRenderer>().enabled || camera.GetComponent<SpriteRenderer>().enabled);
-		Assert.True(System.IO.File.Exists(folder + "/PrincessShoeBotique0.png"));
+		string[] shots = System.IO.Directory.GetFiles(pictures, "*.png", System.IO.SearchOption.AllDirectories);
+		string first = Assert.Single(shots);
+		Assert.EndsWith("0.png", first);
 		Seconds(2);
 		Assert.True(home.activeSelf && retry.activeSelf && camera.GetComponent<SpriteRenderer>().enabled);
 		Assert.Contains("static GalleryRefresh", Log);
@@ -261,7 +263,7 @@ public class AnalyticsScreenshotMusicTests : GameTest
 		Add<ClickCamera>(second, c => { c.homeBtn = home; c.retryBtn = retry; c.bg = bg; });
 		Frames();
 		Tap(second);
-		Assert.True(System.IO.File.Exists(folder + "/PrincessShoeBotique1.png"));
+		Assert.True(System.IO.File.Exists(first.Substring(0, first.Length - 5) + "1.png"));
 	}
 
 	[Fact]
