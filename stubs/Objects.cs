@@ -379,7 +379,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object value = f.GetValue(c);
-					if (value is Array array && !(value is string))
+					if (value is Array array)
 					{
 						var copy = (Array)array.Clone();
 						for (int i = 0; i < copy.Length; i++)
