@@ -52,7 +52,9 @@ public class AnimForTalrorel : MonoBehaviour
                 partical.transform.position = pos;
             }
            
-            // This runs on every frame after time passes 1, not once.
+            // This runs on every frame after time passes 1, not once. The worn item shows and takes
+            // this object's sprite.
+            wareAble.SetActive(true);
             wareAble.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
         }
         if (time > 2f)

@@ -139,12 +139,15 @@ public class DressingTests : GameTest
 		Assert.True(sparkle.activeSelf);
 		Frames(12);
 		Assert.False(fly.activeSelf);
-		dress.SetActive(true);
 		items[1].click();
 		Frames(30);
 		Assert.Same(Resources.Load<Sprite>("DressBig (2)"), dress.GetComponent<SpriteRenderer>().sprite);
 		items[1].click();
 		Assert.False(dress.activeSelf || fly.activeSelf);
+		items[0].click();
+		Frames(30);
+		Assert.True(dress.activeSelf);
+		Assert.Same(Resources.Load<Sprite>("DressBig (1)"), dress.GetComponent<SpriteRenderer>().sprite);
 
 		GameObject shirt = Thing("Shirt", 0, 1, active: false), mom = Thing("Mom", 50, 10), stars = Thing("Stars", 50, 20, active: false), flyShirt = Thing("FlyShirt", 0, 0, active: false);
 		Add<Anim>(flyShirt, a => { a.wareAble = shirt; a.partical = stars; a.an = mom.GetComponent<Animator>(); a.pos = new Vector3(1, 1, 0); });
