@@ -14,7 +14,7 @@ public class LoadMiniGame : MonoBehaviour {
 
 	public GameObject ourCamera;
 	
-	void Start () {
+	void OnEnable () {
 
 		MudController.levelNo = levelNo;
 

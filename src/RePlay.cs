@@ -30,8 +30,6 @@ public class RePlay : MonoBehaviour {
 						for (int i = 0; i < gos.Length; i++)			
 								Destroy (gos [i]);
 
-			MudController.isMiniGameOn = false;
-
 			MudController.ourCamera.SetActive (true);
 
 			// Replays by loading a fresh copy additively before destroying the current root.

@@ -9,21 +9,29 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		// One frame: Starts, Update, FixedUpdate (and trigger contacts), invokes and coroutines, Destroys.
+		// Frame time not yet run as fixed steps.
+		static double fixedDue;
+
+		// One frame: Starts, Update, FixedUpdate (and trigger contacts) once for each whole fixed step
+		// that the frames' time has added up to, invokes and coroutines, Destroys.
 		public static void Frame(float deltaTime = 1f / 60f)
 		{
 			Scene.frame++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
+			fixedDue += deltaTime;
 			List<MonoBehaviour> live = Live();
 			foreach (MonoBehaviour m in live)
 				if (!m.started && Runs(m)) { m.started = true; Scene.Call(m, "Start"); }
 			foreach (MonoBehaviour m in live)
 				if (m.started && Runs(m)) Scene.Call(m, "Update");
 			Time.deltaTime = Time.fixedDeltaTime;
-			foreach (MonoBehaviour m in live)
-				if (m.started && Runs(m)) Scene.Call(m, "FixedUpdate");
-			Physics2D.SendTriggers();
+			for (; fixedDue >= Time.fixedDeltaTime; fixedDue -= Time.fixedDeltaTime)
+			{
+				foreach (MonoBehaviour m in live)
+					if (m.started && Runs(m)) Scene.Call(m, "FixedUpdate");
+				Physics2D.SendTriggers();
+			}
 			Time.deltaTime = deltaTime;
 			foreach (Scene.Pending p in Scene.invokes.ToArray())
 			{
@@ -72,6 +80,7 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			Time.time = 0;
 			Time.deltaTime = 0;
+			fixedDue = 0;
 			Application.loadedLevel = 0;
 		}
 

@@ -10,11 +10,17 @@ public class MiniGameTests : GameTest
 	GameObject levelCamera;
 
 	/// <summary>The level's button that loads the mini-game; a tap loads it on top, as the engine would.</summary>
-	void StartMiniGame(int level, bool fake = false, float timeLimit = 60)
+	GameObject StartMiniGame(int level, bool fake = false, float timeLimit = 60)
+	{
+		GameObject load = Button("WinTool" + level, 0, -4);
+		Add<LoadMiniGame>(load, l => { l.levelNo = level; l.thisSceneNo = 7; l.miniGameSceneNo = 9; l.toolSp = Picture("tool " + level); l.ourCamera = Camera.main.gameObject; });
+		StartMiniGame(load, fake, timeLimit);
+		return load;
+	}
+
+	void StartMiniGame(GameObject load, bool fake = false, float timeLimit = 60)
 	{
 		levelCamera = Camera.main.gameObject;
-		GameObject load = Button("WinTool", 0, -4);
-		Add<LoadMiniGame>(load, l => { l.levelNo = level; l.thisSceneNo = 7; l.miniGameSceneNo = 9; l.toolSp = Picture("tool"); l.ourCamera = levelCamera; });
 		Frames();
 		Tap(load);
 		Assert.Equal(9, Application.loadedLevel);
@@ -104,6 +110,7 @@ public class MiniGameTests : GameTest
 		Assert.InRange(GameObject.FindGameObjectsWithTag("bubble").Length, 5, 9);
 		At(0, 2, GameObject.Find("Background2"));
 		Frames(60);
+		Assert.InRange(Timer.timer, 58.97f, 59.03f);
 		Assert.Equal("59", timerText.GetComponent<Text>().text);
 	}
 
@@ -161,7 +168,7 @@ public class MiniGameTests : GameTest
 		Frames(24);
 		Assert.False(failDialog.activeSelf);
 		Assert.True(timerText.GetComponent<Animator>().GetBool("on"));
-		Frames(4);
+		Frames(12);
 		Assert.True(failDialog.activeSelf);
 		Assert.False(timerText.GetComponent<Animator>().GetBool("on"));
 	}
@@ -174,6 +181,13 @@ public class MiniGameTests : GameTest
 		Add<RePlay>(replay, r => r.sceneNo = 9);
 		Frames();
 		Tap(replay);
+		Frames();
+		Assert.False(root);
+		Assert.True(MudController.isMiniGameOn);
+		BuildMiniGame(false, 60);
+		Assert.False(levelCamera.activeSelf);
+		Host.KeyUp(KeyCode.Escape);
+		Frames();
 		AssertTornDown();
 
 		BuildMiniGame(false, 60);
@@ -191,18 +205,21 @@ public class MiniGameTests : GameTest
 		BuildMiniGame(false, 60);
 		Add<EndMini>(Thing("EndAnim", 50, 0, root)).SendMessage("endLevel");
 		AssertTornDown();
-
-		BuildMiniGame(false, 60);
-		MudController.isMiniGameOn = true;
-		Host.KeyUp(KeyCode.Escape);
-		Frames();
-		AssertTornDown();
 	}
 
 	[Fact]
 	public void TheChosenGiftOpensAtTheNextPositionShowsTheToolAndSavesItThenLeaves()
 	{
-		StartMiniGame(5);
+		GameObject dialog = StartMiniGame(5);
+		dialog.SendMessage("atAnimEnd");
+		Host.KeyUp(KeyCode.Escape);
+		Frames();
+		StartMiniGame(7).SendMessage("atAnimEnd");
+		Host.KeyUp(KeyCode.Escape);
+		Frames();
+		dialog.SetActive(true);
+		StartMiniGame(dialog);
+		Assert.Equal(5, MiniController.levelNo);
 		GameObject popUp = Thing("PopUp", 50, 0, root, false), tool = Thing("Tool", 50, 10, root);
 		GameObject[] gifts = Things("Gift", 3, root);
 		GameObject shuffle = Button("Gifts", 0, -2, root);
@@ -215,8 +232,9 @@ public class MiniGameTests : GameTest
 		Assert.True(popUp.activeSelf && gifts[1].GetComponent<Animator>().GetBool("on") && tool.GetComponent<Animator>().GetBool("on"));
 		Assert.False(gifts[0].GetComponent<Animator>().GetBool("on"));
 		Assert.Equal(0, shuffle.GetComponent<Animator>().speed);
-		Assert.Same(MudController.toolSp, tool.GetComponent<SpriteRenderer>().sprite);
+		Assert.Same(dialog.GetComponent<LoadMiniGame>().toolSp, tool.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal(1, MiniController.getLevelStatus(5));
+		Assert.Equal(0, MiniController.getLevelStatus(7));
 		shuffle.SendMessage("endLevel");
 		AssertTornDown();
 	}
