@@ -35,4 +35,8 @@ public class AppController {
 	public static float getRWidth(float screenPixels){
 		return (Camera.main.ScreenToWorldPoint(new Vector3(screenPixels, 0, 0)).x - Camera.main.ScreenToWorldPoint(Vector3.zero).x) * pixelsPerUnit;
 	}
+
+	public static float getRHeight(float screenPixels){
+		return (Camera.main.ScreenToWorldPoint(new Vector3(0, screenPixels, 0)).y - Camera.main.ScreenToWorldPoint(Vector3.zero).y) * pixelsPerUnit;
+	}
 }

@@ -121,6 +121,7 @@ public class AppearDisapear : MonoBehaviour
 						// touchPos serves only the collider test. Painting uses screen pixels from
 						// Input.mousePosition, the same space as rectPositionMin.
 						PaintIt (new Vector2 (Input.mousePosition.x, Input.mousePosition.y));
+						maskedSpriteTexture.Apply ();
 						detected = true;
 						break;
 					}
@@ -240,9 +241,9 @@ public class AppearDisapear : MonoBehaviour
 			Vector2 touchRectPosition = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 
 			Vector2 paintToBePaintedMinPosition = new Vector2(AppController.getRWidth
-				(touchRectPosition.x) - brushTexture.width /2, AppController.getRWidth(touchRectPosition.y) - brushTexture.height /2);
+				(touchRectPosition.x) - brushTexture.width /2, AppController.getRHeight(touchRectPosition.y) - brushTexture.height /2);
 			Vector2 paintToBePaintedMaxPosition = new Vector2(AppController.getRWidth
-				(touchRectPosition.x) + brushTexture.width /2, AppController.getRWidth(touchRectPosition.y) + brushTexture.height /2);
+				(touchRectPosition.x) + brushTexture.width /2, AppController.getRHeight(touchRectPosition.y) + brushTexture.height /2);
 			int x = Mathf.RoundToInt(paintToBePaintedMinPosition.x);
 			int y = Mathf.RoundToInt(paintToBePaintedMinPosition.y);
 			int x1 = x+brushTexture.width;
@@ -258,6 +259,7 @@ public class AppearDisapear : MonoBehaviour
 			int startY = yClamp - y;
 			int widthX = xClamp2 - xClamp;
 			int heightY = yClamp2 - yClamp;
+			if (widthX <= 0 || heightY <= 0) break;
 			Color [] paintPortion = originalSpriteTexture.GetPixels(xClamp,yClamp,widthX, heightY);
 			Color [] mainPortion = maskedSpriteTexture.GetPixels(xClamp,yClamp,widthX, heightY);
 			Color [] brushPortion = brushTexture.GetPixels (startX, startY, widthX, heightY);
@@ -276,7 +278,7 @@ public class AppearDisapear : MonoBehaviour
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRWidth(touchRectPosition.y) - brushTexture.height /2 + j);
+					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRHeight(touchRectPosition.y) - brushTexture.height /2 + j);
 					// Only brush pixels with alpha exactly 1 take part.
 					if (brushTexture.GetPixel(i,j).a == 1.0f && pixelToCompare.x < maskedSpriteTexture.width && pixelToCompare.x > 0 && pixelToCompare.y < maskedSpriteTexture.height && pixelToCompare.y > 0)
 					{
@@ -316,7 +318,7 @@ public class AppearDisapear : MonoBehaviour
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRWidth(touchRectPosition.y) - brushTexture.height /2 + j);
+					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRHeight(touchRectPosition.y) - brushTexture.height /2 + j);
 					if (brushTextureColor [i, j].a == 1.0f && pixelToCompare.x < maskedSpriteTexture.width && pixelToCompare.x > 0.0f && pixelToCompare.y < maskedSpriteTexture.height && pixelToCompare.y > 0.0f) 
 					{
 						if(!isMaskColor)
@@ -340,7 +342,7 @@ public class AppearDisapear : MonoBehaviour
 			{
 				for (int j = 0; j < brushTexture.height; j++)
 				{
-					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRWidth(touchRectPosition.y) - brushTexture.height /2 + j);
+					Vector2 pixelToCompare = new Vector2(AppController.getRWidth(touchRectPosition.x) - brushTexture.width /2 + i, AppController.getRHeight(touchRectPosition.y) - brushTexture.height /2 + j);
 					if (brushTexture.GetPixel(i,j).a == 1.0f && pixelToCompare.x < maskedSpriteTexture.width && pixelToCompare.x > 0.0f && pixelToCompare.y < maskedSpriteTexture.height && pixelToCompare.y > 0.0f) 
 					{
 						if(!isMaskColor)

@@ -150,7 +150,7 @@ public class AppearDisappearSpirite : MonoBehaviour {
 				for (int y = 0; y < dummyTexture.height; y++) {
 					// This centres the brush on the touch. For example, a 32-pixel brush at x 100
 					// covers texture columns 84 to 115.
-					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - dummyTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - dummyTexture.height / 2 + y);
+					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - dummyTexture.width / 2 + x, AppController.getRHeight(newTouchPos.y) - dummyTexture.height / 2 + y);
 					// Only fully opaque brush pixels paint, and a target is written only if it is
 					// strictly inside the texture on both axes.
 					if (dummyTexture.GetPixel (x, y).a == 1 && 
@@ -181,7 +181,7 @@ public class AppearDisappearSpirite : MonoBehaviour {
 			newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < dummyTexture.width; x++) {
 				for (int y = 0; y < dummyTexture.height; y++) {
-					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - dummyTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - dummyTexture.height / 2 + y);
+					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - dummyTexture.width / 2 + x, AppController.getRHeight(newTouchPos.y) - dummyTexture.height / 2 + y);
 					if (dummyTexture.GetPixel (x, y).a == 1 && 
 					    pointAfterPaint.x < maskedSpriteTexture.width && pointAfterPaint.x > 0 && 
 					    pointAfterPaint.y < maskedSpriteTexture.height && pointAfterPaint.y > 0) {

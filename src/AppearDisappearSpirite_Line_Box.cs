@@ -263,8 +263,8 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 		case ACTION.APPEAR:
 			Debug.Log("rectPositionMin " + rectPositionMin);
 			Vector2 newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
-			Vector2 rectMin = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2);
-			Vector2 rectMax = new Vector2 (AppController.getRWidth(newTouchPos.x) + brushTexture.width / 2, AppController.getRWidth(newTouchPos.y) + brushTexture.height / 2);
+			Vector2 rectMin = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2);
+			Vector2 rectMax = new Vector2 (AppController.getRWidth(newTouchPos.x) + brushTexture.width / 2, AppController.getRHeight(newTouchPos.y) + brushTexture.height / 2);
 			
 			int startX = Mathf.RoundToInt (rectMin.x);
 			int startY = Mathf.RoundToInt (rectMin.y);
@@ -283,6 +283,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			int brushStartY = finalStartY - startY;
 			int finalWidth = finalSizeX - finalStartX;
 			int finalHeight = finalSizeY - finalStartY;
+			if (finalWidth <= 0 || finalHeight <= 0) break;
 			
 			Color[] originalColor = new Color[finalWidth * finalHeight];
 			// With isColor set, the brush paints the chosen palette colour instead of the original
@@ -316,7 +317,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + y);
+					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + y);
 					if (brushTexture.GetPixel (x, y).a == 1 && 
 					    pointAfterPaint.x < maskedSpriteTexture.width && pointAfterPaint.x > 0 && 
 					    pointAfterPaint.y < maskedSpriteTexture.height && pointAfterPaint.y > 0) {
@@ -343,7 +344,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			Vector2 newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + y);
+					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + y);
 					if (brushTextureColor[x, y].a == 1 && 
 					    pointAfterPaint.x < maskedSpriteTexture.width && pointAfterPaint.x > 0 && 
 					    pointAfterPaint.y < maskedSpriteTexture.height && pointAfterPaint.y > 0) {
@@ -365,7 +366,7 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 			newTouchPos = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRWidth(newTouchPos.y) - brushTexture.height / 2 + y);
+					Vector2 pointAfterPaint = new Vector2 (AppController.getRWidth(newTouchPos.x) - brushTexture.width / 2 + x, AppController.getRHeight(newTouchPos.y) - brushTexture.height / 2 + y);
 					if (brushTexture.GetPixel (x, y).a == 1 && 
 					    pointAfterPaint.x < maskedSpriteTexture.width && pointAfterPaint.x > 0 && 
 					    pointAfterPaint.y < maskedSpriteTexture.height && pointAfterPaint.y > 0) {

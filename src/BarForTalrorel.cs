@@ -27,12 +27,13 @@ public class BarForTalrorel : MonoBehaviour
             if (timer > 1f)
             {
                 mainBar.SetActive(true);
-                check = true;
+                check = false;
+                timer = 0f;
             }
 
         }
         // The cross is only checked while check is false. Setting check makes the timer above
-        // count, and mainBar shows once the timer passes 1 s.
+        // count, and mainBar shows once the timer passes 1 s; then check clears again.
         if (!check && Utility.isClicked_2D(cross.GetComponent<Collider2D>()))
         {
             check = true;

@@ -26,9 +26,8 @@ public class JhaagAppear : MonoBehaviour {
 
 		if(jhag){
 			if (GetComponent<Collider2D> ().bounds.Intersects (soap.GetComponent<Collider2D> ().bounds)) {
-				// Soap raises lather alpha 0.05 per overlapping frame; alpha is not clamped, so it
-				// can exceed 1.
-				decrease = decrease + 0.05f;
+				// Soap raises lather alpha 0.05 per overlapping frame, up to 1.
+				decrease = Mathf.Clamp(decrease + 0.05f, 0f, 1f);
 				
 				gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, decrease);
 			}
@@ -48,7 +47,7 @@ public class JhaagAppear : MonoBehaviour {
 
 
 
-				decrease = decrease - 0.02f;
+				decrease = Mathf.Clamp(decrease - 0.02f, 0f, 1f);
 
 				gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, decrease);
 			}

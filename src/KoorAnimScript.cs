@@ -36,7 +36,9 @@ public class KoorAnimScript : MonoBehaviour{
 	}
 	void ItemDropSound()
 	{
-		hint.GetComponent<AudioSource>().Play();
+		if (AppController.isSound) {
+			hint.GetComponent<AudioSource>().Play();
+		}
 	}
 
 	void SetSpeed_0(){

@@ -25,6 +25,8 @@ public class PipeScript : MonoBehaviour {
 		// animTime starts at 2, so the return slide stays idle until the first grab sets it to 0.
 		animTime = 2;
 		initialScale = transform.localScale;
+		// Every release slides the pipe back to where it starts.
+		initialPosition = transform.position;
 		goToInitial = true;
 		isPipeDraging = false;
 		sprendrer = GetComponent<SpriteRenderer>();
@@ -49,9 +51,6 @@ public class PipeScript : MonoBehaviour {
 					offset = new Vector2(transform.position.x - Utility.getPositionVector2().x, transform.position.y-Utility.getPositionVector2().y);
 					detected = true;
 					sprendrer.enabled = true;
-					// initialPosition is where the pipe was when grabbed, and that is where it
-					// slides back to.
-					initialPosition = transform.position;
 					isPipeDraging = true;
 					transform.GetChild(0).transform.gameObject.SetActive(true);
 					bar.SetActive(false);

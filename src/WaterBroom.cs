@@ -20,6 +20,7 @@ public class WaterBroom : MonoBehaviour {
 		// Starting above 1 keeps the return slide idle until the first grab.
 		animTime = 2;
 		initialScale = transform.localScale;
+		initialPosition = transform.position;
 		goToInitial = true;
 		isBroomDraging = false;
 		sprendrer = GetComponent<SpriteRenderer>();
@@ -43,7 +44,6 @@ public class WaterBroom : MonoBehaviour {
 					transform.localScale = new Vector3(x,y,1);
 					offset = new Vector2(transform.position.x - Utility.getPositionVector2().x, transform.position.y-Utility.getPositionVector2().y);
 					detected = true;
-					initialPosition = transform.position;
 					isBroomDraging = true;
 					sprendrer.enabled = true;
 					transform.GetChild(0).transform.gameObject.SetActive(true);

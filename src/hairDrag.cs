@@ -42,7 +42,7 @@ public class hairDrag : MonoBehaviour {
 		
 			if(detected)
 			{
-				if(AppController.isSound)
+				if(AppController.isSound && !GetComponent<AudioSource>().isPlaying)
 				{
 					GetComponent<AudioSource>().Play();
 				}

@@ -31,7 +31,7 @@ public class lerpAnim : MonoBehaviour {
 					GetComponent<AudioSource> ().Play ();
 				}
 			}
-			this.transform.position = Vector3.Lerp(capClick.iniPos, wareAble.transform.localPosition, time);// from, to, over time);
+			this.transform.position = Vector3.Lerp(capClick.iniPos, wareAble.transform.position, time);// from, to, over time);
 			this.transform.localScale=Vector3.Lerp(new Vector3(0f,0f,0f), new Vector3(1f,1f,1f), time);
 
 		}

@@ -84,7 +84,7 @@ public class newColoringRJ : MonoBehaviour {
 		}
 		
 		CreateDummySprite ();
-		Vector3 spritePos = Camera.main.WorldToScreenPoint (transform.localPosition);
+		Vector3 spritePos = Camera.main.WorldToScreenPoint (transform.position);
 		Vector2 spriteUIPos = new Vector2 (spritePos.x, spritePos.y);
 		// Screen position of the texture's bottom-left corner. It is computed once, so moving the
 		// sprite or camera later shifts the brush.
@@ -138,6 +138,7 @@ public class newColoringRJ : MonoBehaviour {
 						// The hit test uses the world point touchPos, but painting uses the screen
 						// point.
 						PaintIt(new Vector2 (Input.mousePosition.x, Input.mousePosition.y));
+						maskedSpriteTexture.Apply();
 						detected = true;
 						break;
 					}
@@ -237,8 +238,8 @@ public class newColoringRJ : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Stamps the brush centred on a screen point; getRWidth turns screen distance into texture
-	/// pixels.
+	/// Stamps the brush centred on a screen point; getRWidth and getRHeight turn screen distance
+	/// into texture pixels.
 	/// </summary>
 	private void PaintIt (Vector2 touchPos)
 	{
@@ -246,8 +247,8 @@ public class newColoringRJ : MonoBehaviour {
 		case ACTION.APPEAR:
 			Vector2 relativePoint = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			
-			Vector2 fromPoint = new Vector2 (AppController.getRWidth(relativePoint.x) - brushTexture.width/2, AppController.getRWidth(relativePoint.y) - brushTexture.height/2);
-			Vector2 toPoint = new Vector2 (AppController.getRWidth(relativePoint.x) + brushTexture.width/2, AppController.getRWidth(relativePoint.y) + brushTexture.height/2);
+			Vector2 fromPoint = new Vector2 (AppController.getRWidth(relativePoint.x) - brushTexture.width/2, AppController.getRHeight(relativePoint.y) - brushTexture.height/2);
+			Vector2 toPoint = new Vector2 (AppController.getRWidth(relativePoint.x) + brushTexture.width/2, AppController.getRHeight(relativePoint.y) + brushTexture.height/2);
 			int xF = Mathf.RoundToInt(fromPoint.x);
 			int yF = Mathf.RoundToInt(fromPoint.y);
 			
@@ -268,6 +269,7 @@ public class newColoringRJ : MonoBehaviour {
 			int calcY = yFClamped - yF;
 			int calcWidth = xTClamped - xFClamped;
 			int calcHeight = yTClamped - yFClamped;
+			if(calcWidth <= 0 || calcHeight <= 0) break;
 			
 			Color[] colors = new Color[calcWidth*calcHeight];
 			
@@ -320,7 +322,7 @@ public class newColoringRJ : MonoBehaviour {
 			
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRWidth(relativePoint.y)- brushTexture.height/2+y);
+					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRHeight(relativePoint.y)- brushTexture.height/2+y);
 					// Only brush pixels with alpha exactly 1 count, and points at x or y 0 fail
 					// the > 0 test.
 					if (brushTexture.GetPixel (x,y).a == 1 && currentPoint.x < maskedSpriteTexture.width && currentPoint.x > 0 && currentPoint.y < maskedSpriteTexture.height && currentPoint.y > 0) {
@@ -358,7 +360,7 @@ public class newColoringRJ : MonoBehaviour {
 			
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRWidth(relativePoint.y)- brushTexture.height/2+y);
+					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRHeight(relativePoint.y)- brushTexture.height/2+y);
 					if (brushTextureColor [x, y].a == 1 && currentPoint.x < maskedSpriteTexture.width && currentPoint.x > 0 && currentPoint.y < maskedSpriteTexture.height && currentPoint.y > 0) {
 						
 						
@@ -381,7 +383,7 @@ public class newColoringRJ : MonoBehaviour {
 			
 			for (int x = 0; x < brushTexture.width; x++) {
 				for (int y = 0; y < brushTexture.height; y++) {
-					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRWidth(relativePoint.y)- brushTexture.height/2+y);
+					Vector2 currentPoint = new Vector2(AppController.getRWidth(relativePoint.x) - brushTexture.width/2+x, AppController.getRHeight(relativePoint.y)- brushTexture.height/2+y);
 					if (brushTexture.GetPixel (x,y).a == 1 && currentPoint.x < maskedSpriteTexture.width && currentPoint.x > 0 && currentPoint.y < maskedSpriteTexture.height && currentPoint.y > 0) {
 						
 						

@@ -59,7 +59,7 @@ public class tableAnim : MonoBehaviour {
 
             transform.localScale = new Vector3(Mathf.Lerp(0.3f, 1f, animTime),
                                               Mathf.Lerp(0.3f, 1f, animTime),
-                                              transform.position.z);
+                                              transform.localScale.z);
         }
 	}
 

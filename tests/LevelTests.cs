@@ -274,6 +274,11 @@ public class CleaningTests : GameTest
 		Add<waterOnGround>(puddle, w => { w.waterBroom = broom; w.Hint = hint; w.totalItem = 1; w.wipes = 1; });
 		Frames();
 		Assert.False(spray.activeSelf || pipe.GetComponent<SpriteRenderer>().enabled);
+		Drag(new Vector3(0, -3, 0), new Vector3(0, -1, 0));
+		Frames(5);
+		Tap(pipe);
+		Frames(25);
+		Assert.True(pipe.transform.position == new Vector3(0, -3, 0), "a grab during the slide back keeps the pipe's place");
 
 		Touch(new Vector3(0, -3, 0), TouchPhase.Began);
 		Assert.True(spray.activeSelf && pipe.GetComponent<SpriteRenderer>().enabled);

@@ -43,6 +43,7 @@ public class PaintingTests : GameTest
 		AppController.isRemover = false;
 		GameObject boundary = Canvas("Boundary", Color.white, 26);
 		GameObject picture = Canvas("Picture", Color.white);
+		picture.transform.SetParent(Thing("Page", 1, 0).transform);
 		Add<newColoringRJ>(picture, n => { n.brushTexture = Brush(); n.boundary = boundary; n.isColor = true; n.colorValue = new[] { red, green }; n.action = newColoringRJ.ACTION.APPEAR; n.workOn = newColoringRJ.WORK_ON.DRAG; });
 		picture.SetActive(true);
 		var colour = Add<leterColorSelecton>(Thing("Green", 50, 0), l => l.colorNumber = 1);
@@ -56,9 +57,14 @@ public class PaintingTests : GameTest
 		Assert.Equal(0, Pixel(picture, 20, 10).a);
 	}
 
+	/// <summary>The game fixes the camera at 9:16; on a taller screen a screen pixel spans less
+	/// of the world across than up, as with this camera on the stand-in's 9:16 screen.</summary>
+	static void TallScreen() { Camera.main.aspect = 0.5f; }
+
 	[Fact]
 	public void TheRemoverErasesUnderTheBrushAndTheLineBoxPaintsItsPalette()
 	{
+		TallScreen();
 		AppController.isRemover = false;
 		GameObject picture = Canvas("Picture", Color.white);
 		Add<newColoringRJ>(picture, n => { n.brushTexture = Brush(); n.boundary = picture; n.removingchk = true; n.action = newColoringRJ.ACTION.APPEAR; n.workOn = newColoringRJ.WORK_ON.DRAG; });
@@ -80,11 +86,15 @@ public class PaintingTests : GameTest
 		Assert.True(Pixel(box, 20, 20) == red);
 		Assert.Equal(0, Pixel(box, 28, 20).a);
 		Assert.Equal(0, Pixel(box, 20, 10).a);
+		box.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+		Stroke(-0.1f, -0.24f);
+		Assert.True(Pixel(box, 1, 20) == red, "a stamp past the picture's edge is skipped, not the stroke");
 	}
 
 	[Fact]
 	public void ATouchRevealsOrErasesThePixelsUnderTheBrushAndNothingElse()
 	{
+		TallScreen();
 		GameObject hidden = Canvas("Hidden", red);
 		Add<AppearDisapear>(hidden, a => { a.brushTexture = Brush(); a.action = AppearDisapear.ACTION.APPEAR; });
 		hidden.SetActive(true);
