@@ -17,6 +17,7 @@ public class clothDraging : MonoBehaviour {
 		// Starting at 2, above the 1 limit, means nothing eases back before the first drag.
 		animTime = 2;
 		initialScale = transform.localScale;
+		initialPosition = transform.position;
 		goToInitial = true;
 		isClothDraging = false;
 	}
@@ -33,7 +34,6 @@ public class clothDraging : MonoBehaviour {
 				// Keeping the grab offset stops the cloth jumping to the finger.
 				offset = new Vector2(transform.position.x - Utility.getPositionVector2().x,transform.position.y - Utility.getPositionVector2().y);
 				detected = true;
-				initialPosition = transform.position;
 				isClothDraging = true;
 				if(AppController.isSound){
 					gameObject.GetComponent<AudioSource>().Play();
