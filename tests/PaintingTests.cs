@@ -57,9 +57,9 @@ public class PaintingTests : GameTest
 		Assert.Equal(0, Pixel(picture, 20, 10).a);
 	}
 
-	/// <summary>The game fixes the camera at 9:16; on a taller screen a screen pixel spans less
-	/// of the world across than up, as with this camera on the stand-in's 9:16 screen.</summary>
-	static void TallScreen() { Camera.main.aspect = 0.5f; }
+	/// <summary>The game fixes the camera at 9:16; on a taller phone a screen pixel spans more of
+	/// the world across than up. A camera wider than the stand-in's 9:16 screen does the same.</summary>
+	static void TallScreen() { Camera.main.aspect = 0.75f; }
 
 	[Fact]
 	public void TheRemoverErasesUnderTheBrushAndTheLineBoxPaintsItsPalette()
