@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class changehat : MonoBehaviour {
+public class changeHat : MonoBehaviour {
 	
 	public GameObject hat;
 	public Sprite newHat;

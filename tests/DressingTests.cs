@@ -65,7 +65,7 @@ public class DressingTests : GameTest
 		GameObject open = Button("OpenHats", 0, -4, bar);
 		Add<enableHat>(open, e => { e.hat = hat; e.hatScroller = scroller; e.tick = tick; });
 		Sprite crown = Picture("crown");
-		var choice = Add<changehat>(Thing("Crown", 50, 10, scroller), c => { c.hat = hat; c.newHat = crown; c.index = 3; });
+		var choice = Add<changeHat>(Thing("Crown", 50, 10, scroller), c => { c.hat = hat; c.newHat = crown; c.index = 3; });
 		GameObject cross = Button("HatCross", 2, 4, scroller);
 		Add<hatScrollercrossclicked>(cross, h => h.mainItemBar = bar);
 		AppController.SafiItemCount = 0;
