@@ -41,11 +41,11 @@ public class AppearDisapear : MonoBehaviour
 		// (3, 2) is entry 67.
 		brushTextureColor1D = brushTexture.GetPixels ();
 		brushTextureColor = new Color[brushTexture.width, brushTexture.height];
-		for (int colIndex = 0; colIndex < brushTexture.height; colIndex ++)
+		for (int y = 0; y < brushTexture.height; y ++)
 		{
-			for (int rowIndex = 0; rowIndex < brushTexture.width ; rowIndex ++)
+			for (int x = 0; x < brushTexture.width ; x ++)
 			{
-				brushTextureColor[rowIndex,colIndex] = brushTextureColor1D [colIndex * brushTexture.width + rowIndex];
+				brushTextureColor[x,y] = brushTextureColor1D [y * brushTexture.width + x];
 			}
 		}
 		// This must run first, because rectPositionMin below needs maskedSpriteTexture's size.

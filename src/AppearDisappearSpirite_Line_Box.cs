@@ -162,10 +162,10 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 								
 								PaintIt (new Vector2 (xv, yv));
 								
-								float thetaYMove = xv;
+								float newX = xv;
 								
 								for(int step = (int)yv + stepSize ; step <= (int)max_yv ; step += stepSize){
-									PaintIt (new Vector2( thetaYMove , step));
+									PaintIt (new Vector2( newX , step));
 								}
 								
 							}else if(slop > -1 && slop < 1){
@@ -186,15 +186,15 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 
 								PaintIt (new Vector2 (xv, yv));
 
-								float TharZero = yv;
+								float newY = yv;
 								
 								// y comes from the line equation. With slope 0.5, intercept 10 and
 								// x 40, y is 30.
 								for(int step = (int)xv + stepSize ; step <= (int)max_xv ; step += stepSize){
 									
-									TharZero = slop * step + yIntercept;
+									newY = slop * step + yIntercept;
 									
-									PaintIt (new Vector2( step , TharZero));
+									PaintIt (new Vector2( step , newY));
 								}
 
 							}else{
@@ -216,13 +216,13 @@ public class AppearDisappearSpirite_Line_Box : MonoBehaviour {
 
 								PaintIt (new Vector2 (xv, yv));
 
-								float TharZero = xv;
+								float newX = xv;
 														
 								for(int step = (int)yv + stepSize ; step <= (int)max_yv ; step += stepSize){
 									
-									TharZero += (1/slop) * stepSize;
+									newX += (1/slop) * stepSize;
 									
-									PaintIt (new Vector2( TharZero , step));
+									PaintIt (new Vector2( newX , step));
 								}
 
 							}

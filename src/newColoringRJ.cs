@@ -153,7 +153,7 @@ public class newColoringRJ : MonoBehaviour {
 							// Slope since the last frame in screen pixels; a vertical move divides
 							// by zero, which the first branch catches.
 							float lineM =(Input.mousePosition.y - lastTouchMovePosition.y)/(Input.mousePosition.x - lastTouchMovePosition.x); 
-							float tempCheckConst=Input.mousePosition.y - lineM*Input.mousePosition.x;
+							float yIntercept=Input.mousePosition.y - lineM*Input.mousePosition.x;
 							// Vertical move: stamps upward from the lower end, e.g. y 100 to 103
 							// with stepSize 1 stamps at 100, 101, 102, 103.
 							if(Input.mousePosition.x - lastTouchMovePosition.x == 0f){
@@ -168,9 +168,9 @@ public class newColoringRJ : MonoBehaviour {
 									minY = Input.mousePosition.y;
 								}
 								PaintIt (new Vector2 (minX, minY));
-								float tempyVal=minX;
+								float newX=minX;
 								for (int step = (int)minY+stepSize; step <= (int)(maxY); step+=stepSize) {
-									PaintIt (new Vector2 (tempyVal,step));
+									PaintIt (new Vector2 (newX,step));
 								}
 							}else if(lineM >-1&&lineM<1){
 								float minX=lastTouchMovePosition.x;
@@ -184,11 +184,11 @@ public class newColoringRJ : MonoBehaviour {
 									minY = Input.mousePosition.y;
 								}
 								PaintIt (new Vector2 (minX, minY));
-								float tempxVal=minY;
+								float newY=minY;
 								for (int step = (int)minX + stepSize; step <= (int)(maxX); step+=stepSize) {
 									// y from the line y = m*x + c through the current point.
-									tempxVal = lineM*step+tempCheckConst;
-									PaintIt (new Vector2 (step,tempxVal));
+									newY = lineM*step+yIntercept;
+									PaintIt (new Vector2 (step,newY));
 								}
 							}else{
 								float minX=lastTouchMovePosition.x;
@@ -202,10 +202,10 @@ public class newColoringRJ : MonoBehaviour {
 									minY = Input.mousePosition.y;
 								}
 								PaintIt (new Vector2 (minX, minY));
-								float tempyVal=minX;
+								float newX=minX;
 								for (int step = (int)minY+stepSize; step <= (int)(maxY); step+=stepSize) {
-									tempyVal += (1/lineM)*stepSize;
-									PaintIt (new Vector2 (tempyVal,step));
+									newX += (1/lineM)*stepSize;
+									PaintIt (new Vector2 (newX,step));
 								}
 							}
 							// Apply once after all stamps, since SetPixels alone does not show on
