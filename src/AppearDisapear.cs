@@ -253,8 +253,8 @@ public class AppearDisapear : MonoBehaviour
 			// startX 5 and widthX 27.
 			int xClamp = Mathf.Clamp (x, 0, x);
 			int yClamp = Mathf.Clamp (y, 0, y);
-			int xClamp2 = Mathf.Clamp (x1, x1,(int) originalSpriteTexture.width);
-			int yClamp2 = Mathf.Clamp (y1, y1, (int) originalSpriteTexture.height);
+			int xClamp2 = Mathf.Clamp (x1, x1, originalSpriteTexture.width);
+			int yClamp2 = Mathf.Clamp (y1, y1, originalSpriteTexture.height);
 			int startX = xClamp - x;
 			int startY = yClamp - y;
 			int widthX = xClamp2 - xClamp;

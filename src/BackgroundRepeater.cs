@@ -24,7 +24,7 @@ public class BackgroundRepeater : MonoBehaviour {
 
 		cameraTransform = Camera.main.transform;
 
-		SpriteRenderer spriteRenderer = GetComponent<Renderer>() as SpriteRenderer;
+		SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
 		
 		spriteWidth = spriteRenderer.sprite.bounds.size.x;
 		spriteHeight = spriteRenderer.sprite.bounds.size.y;

@@ -42,7 +42,7 @@ public class GenerateBubble : MonoBehaviour {
 			
 			GPosition = new Vector3 (positionX [Random.Range (0,  positionX.Length)], positionY, 0.0f);
 			
-			GameObject ob1 = (GameObject)Instantiate (bubblePrefab, GPosition, transform.rotation);
+			Instantiate (bubblePrefab, GPosition, transform.rotation);
 			
 		}
 		

@@ -70,7 +70,7 @@ public class GeneratingStone : MonoBehaviour {
 		// The ending base goes 8 units past the last stone at x = 0.
 		stonePositionY += Random.Range (8, 9);
 		
-		stonePosition = new Vector3 ( (float)(0), stonePositionY, 0);
+		stonePosition = new Vector3 (0, stonePositionY, 0);
 
 		ending.transform.position = stonePosition;
 

@@ -52,7 +52,7 @@ public class tableClick : MonoBehaviour {
     {
         // The copy starts at this object's position; tableAnim reads that in Awake as its start
         // point.
-        GameObject dress = (GameObject)Instantiate(AnimTable, transform.position, new Quaternion(0, 0, 0, 0));
+        Instantiate(AnimTable, transform.position, new Quaternion(0, 0, 0, 0));
         ShowParticles.ClickCall(transform.position);
         if (AppController.isSound)
         {

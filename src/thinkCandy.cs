@@ -18,8 +18,7 @@ public class thinkCandy : MonoBehaviour {
 	void OnEnable()
 	{
 		// The int overload excludes the max, giving 0..20, so candyInThought needs 21 sprites.
-		int tempNum = Random.Range (0, 21);
-		randomNum = tempNum;
+		randomNum = Random.Range (0, 21);
 		thoughtCandy.GetComponent<SpriteRenderer> ().sprite = candyInThought [randomNum];
 	}
 }
