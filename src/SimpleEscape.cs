@@ -7,7 +7,7 @@ public class SimpleEscape : MonoBehaviour {
 	void Start () {
 		// Forces 9:16 portrait proportions, since 9 / 16 = 0.5625.
 		Camera.main.aspect = 0.5625f;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update () {
