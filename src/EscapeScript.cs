@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class EscapeScript : MonoBehaviour {
 
-	public static bool isRatus;
+	public static bool isQuitDialogOpen;
 	public GameObject quitDialog;
 
 	void Update () {
-		if(Input.GetKeyUp(KeyCode.Escape) && !isRatus && !AppController.isDialogue){
-			isRatus = true;
+		if(Input.GetKeyUp(KeyCode.Escape) && !isQuitDialogOpen && !AppController.isDialogue){
+			isQuitDialogOpen = true;
 			quitDialog.SetActive(true);
 		}
 	}

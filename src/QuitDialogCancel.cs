@@ -12,9 +12,9 @@ public class QuitDialogCancel : MonoBehaviour {
 	void Update () {
 		if(Utility.isClickedUp_2D (GetComponent<Collider2D>()) && !AppController.isDialogue)
 		{
-			// Clearing isRatus lets the sound button take taps again, since it ignores them while
-			// this flag is set.
-			EscapeScript.isRatus = false;
+			// Clearing isQuitDialogOpen lets the sound button take taps again, since it ignores them
+			// while this flag is set.
+			EscapeScript.isQuitDialogOpen = false;
 			Utility.SoundPollInitCall();
 			parent.GetComponent<Animator>().SetTrigger("on");
 		}

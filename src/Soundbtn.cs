@@ -36,7 +36,7 @@ public class Soundbtn : MonoBehaviour {
 	
 	private void pic()
 	{
-		if(Utility.isClicked_2D(GetComponent<Collider2D>()) && !EscapeScript.isRatus)
+		if(Utility.isClicked_2D(GetComponent<Collider2D>()) && !EscapeScript.isQuitDialogOpen)
 		{
 			// The click sound plays only if sound was on before this toggle.
 			if(AppController.isSound)

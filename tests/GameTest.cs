@@ -23,7 +23,7 @@ public abstract class GameTest : IDisposable
 		AppController.momSelected = 0;
 		MudController.isMiniGameOn = false;
 		MiniController.isWinItOn = false;
-		EscapeScript.isRatus = false;
+		EscapeScript.isQuitDialogOpen = false;
 		enableMomSelectionDialoge.isDialogeActive = false;
 		Console.SetOut(printed);
 		MainCamera();

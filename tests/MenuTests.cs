@@ -57,7 +57,7 @@ public class SoundAndBackKeyTests : GameTest
 		GameObject button = Button("Sound", 0, 3);
 		button.GetComponent<SpriteRenderer>().sprite = on;
 		Add<Soundbtn>(button, s => { s.on = on; s.off = off; });
-		EscapeScript.isRatus = true;
+		EscapeScript.isQuitDialogOpen = true;
 		Frames();
 		Tap(button);
 		Assert.Same(on, button.GetComponent<SpriteRenderer>().sprite);
@@ -76,10 +76,10 @@ public class SoundAndBackKeyTests : GameTest
 		Host.KeyUp(KeyCode.Escape);
 		Frames();
 		Assert.True(dialog.activeSelf);
-		Assert.True(EscapeScript.isRatus);
+		Assert.True(EscapeScript.isQuitDialogOpen);
 		AppController.isSound = false;
 		Tap(cancel);
-		Assert.False(EscapeScript.isRatus);
+		Assert.False(EscapeScript.isQuitDialogOpen);
 		Assert.True(dialog.GetComponent<Animator>().GetBool("on"));
 		Assert.False(soundPoll.GetComponent<AudioSource>().isPlaying);
 	}
