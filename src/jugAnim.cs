@@ -23,8 +23,7 @@ public class jugAnim : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Methods here carry no callers in the shown code and take no arguments, matching the shape of
-	/// animation event handlers on the jug's Animator.
+	/// The methods below take no arguments and are the animation events of the jug's Animator.
 	/// </summary>
 	void GlassFilling()
 	{

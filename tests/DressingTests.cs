@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 25 to 29: bag shop, hat, caps and ribbons, wardrobe, key with a torch.</summary>
+/// <summary>Bag shop, hat, caps and ribbons, wardrobe, key with a torch.</summary>
 public class DressingTests : GameTest
 {
 	static Sprite Bag(int colour, int texture) { return Resources.Load<Sprite>("bag" + colour + texture); }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 to 24: bottle feeding, toffee, juice, matching game, germs and medicine, syrup and spoon, cutter.</summary>
+/// <summary>Bottle feeding, toffee, juice, matching game.</summary>
 public class FeedingTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 17: a level's checklist and end, panels, garbage, mud, hose and broom, dust, bath, letter, table.</summary>
+/// <summary>A level's checklist and end, panels, garbage, mud, hose and broom, dust, bath, letter, table.</summary>
 public class ChecklistTests : GameTest
 {
 	[Fact]

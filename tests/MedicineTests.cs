@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 22 to 24: mouth germs and medicine, syrup and spoon, cutter.</summary>
+/// <summary>Mouth germs and medicine, syrup and spoon, cutter.</summary>
 public class MedicineTests : GameTest
 {
 	[Fact]

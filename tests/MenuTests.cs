@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: the main menu, sound, back key, mom, ads, analytics, screenshot, music toy.</summary>
+/// <summary>The main menu, sound, back key, mom, ads, analytics, screenshot, music toy.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 32 to 36: the mini-game, locked items and scene effects.</summary>
+/// <summary>The mini-game, locked items and scene effects.</summary>
 public class MiniGameTests : GameTest
 {
 	GameObject root, hero, end, camera, failDialog, completeDialog, timerText, mud, blast;

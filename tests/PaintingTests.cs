@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 30 and 31: colouring a picture, and scratching to reveal or erase.</summary>
+/// <summary>Colouring a picture, and scratching to reveal or erase.</summary>
 public class PaintingTests : GameTest
 {
 	static readonly Color red = new Color(1, 0, 0, 1), green = new Color(0, 1, 0, 1);
